@@ -39,6 +39,7 @@ public class bridgeDestroy : MonoBehaviour {
 				// Looked up from the parent because this script sits on a child of the enemy.
 				charaAnim = this.GetComponentInParent<Animator> ();
 				charaMov = this.GetComponentInParent<enemyMovementControl> ();
+				charaMov.isDestroyingBridge = true;
 				charaAnim.Play ("CharaAttackBridge");
 				StartCoroutine ("destroyLeftBridge");
 				
@@ -50,6 +51,7 @@ public class bridgeDestroy : MonoBehaviour {
 			{
 				charaAnim = this.GetComponentInParent<Animator> ();
 				charaMov = this.GetComponentInParent<enemyMovementControl> ();
+				charaMov.isDestroyingBridge = true;
 				charaAnim.Play ("CharaAttackBridge");
 				StartCoroutine ("destroyRightBridge");
 			}
