@@ -21,8 +21,7 @@ while (!Engine.quit && (line = Console.ReadLine ()) != null) {
 			Input.axes[words[1]] = float.Parse (words[2], CultureInfo.InvariantCulture);
 			break;
 		case "press":
-			Input.keysDown.Add (words[1]);
-			Engine.Frame ();
+			Engine.Press (words[1]);
 			break;
 		case "easy":
 			staticClass.setToEasy ();

@@ -65,6 +65,15 @@ namespace UnityEngine {
 			pendingScene = name;
 		}
 
+		/// <summary>
+		/// Holds the key down for one frame and runs that frame.
+		/// </summary>
+		public static void Press (string key)
+		{
+			Input.keysDown.Add (key);
+			Frame ();
+		}
+
 		public static void Wait (float seconds)
 		{
 			for (int i = (int)Math.Round (seconds / step); i > 0; i--) {
