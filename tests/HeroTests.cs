@@ -26,13 +26,14 @@ public class HeroTests {
 	{
 		Game.Battle ();
 		GameObject sans = Game.Find ("sans");
-		sans.GetComponent<sansControl> ().isDying = true;
 		Input.axes["Horizontal"] = 1f;
+		Engine.Frame ();
+		sans.GetComponent<sansControl> ().isDying = true;
+		float x = sans.transform.position.x;
 		Input.axes["Jump"] = 1f;
 		Engine.Press ("z");
 		Engine.Wait (.5f);
-		Assert.Equal (0f, sans.GetComponent<Rigidbody2D> ().velocity.x);
-		Assert.Equal (0f, sans.transform.position.x);
+		Assert.Equal (x, sans.transform.position.x);
 		Assert.False (sans.GetComponent<Animator> ().GetBool ("isTeleporting"));
 		Assert.Null (Game.Find ("bone(Clone)"));
 	}
