@@ -18,7 +18,7 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject> ();
 		public static bool quit;
 		internal static List<Coroutine> coroutines = new List<Coroutine> ();
-		static string pendingScene;
+		internal static string pendingScene;
 		static long frame;
 
 		internal class Coroutine {
@@ -60,11 +60,6 @@ namespace UnityEngine {
 			StartAll ();
 		}
 
-		internal static void LoadLater (string name)
-		{
-			pendingScene = name;
-		}
-
 		/// <summary>
 		/// Holds the key down for one frame and runs that frame.
 		/// </summary>
@@ -82,8 +77,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// One frame, 0.02 s after the last: Start, FixedUpdate, physics and trigger messages, Update, coroutines whose wait is
-		/// over, then a scene change asked for by LoadScene.
+		/// One frame, 0.02 s after the last: Start, FixedUpdate, physics and trigger messages, Update,
+		/// coroutines whose wait is over, then a scene change asked for by LoadScene.
 		/// </summary>
 		public static void Frame ()
 		{
@@ -172,7 +167,7 @@ namespace UnityEngine {
 	public static class Input {
 
 		public static Dictionary<string, float> axes = new Dictionary<string, float> ();
-		public static HashSet<string> keysDown = new HashSet<string> ();
+		internal static HashSet<string> keysDown = new HashSet<string> ();
 
 		public static float GetAxis (string axisName)
 		{
@@ -223,7 +218,7 @@ namespace UnityEngine.SceneManagement {
 	public static class SceneManager {
 		public static void LoadScene (string sceneName)
 		{
-			Engine.LoadLater (sceneName);
+			Engine.pendingScene = sceneName;
 		}
 	}
 }

@@ -29,9 +29,7 @@ namespace UnityEngine {
 		public static void Destroy (Object obj)
 		{
 			obj.destroyed = true;
-			if (obj is Component component) {
-				component.gameObject.components.Remove (component);
-			} else if (obj is GameObject gameObject) {
+			if (obj is GameObject gameObject) {
 				Engine.objects.Remove (gameObject);
 				foreach (GameObject child in Engine.objects.Where (o => o.transform.parent == gameObject.transform).ToList ()) {
 					Destroy (child);
