@@ -131,7 +131,7 @@ namespace UnityEngine {
 		public Transform parent;
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3 (1, 1, 1);
-		public Quaternion rotation = Quaternion.Euler (new Vector3 (0, 0, 0));
+		public Quaternion rotation;
 
 		/// <summary>
 		/// The parent's position plus the local position times the parent's localScale, so a flipped
