@@ -104,7 +104,7 @@ namespace UnityEngine {
 
 		static void StartAll ()
 		{
-			foreach (MonoBehaviour behaviour in Behaviours ()) {
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour> ()) {
 				if (!behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy) {
 					behaviour.started = true;
 					Call (behaviour, "Start", null);
@@ -112,14 +112,17 @@ namespace UnityEngine {
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours ()
+		/// <summary>
+		/// The components of one kind on the objects that are active now.
+		/// </summary>
+		internal static List<T> Active<T> ()
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
 		static void Each (string method)
 		{
-			foreach (MonoBehaviour behaviour in Behaviours ()) {
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour> ()) {
 				if (behaviour.started && behaviour.enabled && behaviour.gameObject.activeInHierarchy) {
 					Call (behaviour, method, null);
 				}

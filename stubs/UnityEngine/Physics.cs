@@ -59,13 +59,13 @@ namespace UnityEngine {
 
 		static List<Collider2D> Colliders ()
 		{
-			return Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Collider2D> ()).Where (c => c.enabled).ToList ();
+			return Engine.Active<Collider2D> ().Where (c => c.enabled).ToList ();
 		}
 
 		internal static void Step (float dt)
 		{
 			List<Collider2D> colliders = Colliders ();
-			foreach (Rigidbody2D body in Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.GetComponent<Rigidbody2D> ()).Where (b => b != null && !b.isKinematic).ToList ()) {
+			foreach (Rigidbody2D body in Engine.Active<Rigidbody2D> ().Where (b => !b.isKinematic).ToList ()) {
 				body.velocity.y -= gravity * dt;
 				Vector3 position = body.transform.position;
 				position.x += body.velocity.x * dt;
