@@ -15,6 +15,7 @@ public class sansFatigue : MonoBehaviour {
 	public Slider fatigue;
 	Animator myAnim;
 	Rigidbody2D myRB;
+	bool isAsleep;
 
 	public GameObject chara;
 
@@ -43,11 +44,13 @@ public class sansFatigue : MonoBehaviour {
 	void FixedUpdate () {
 		fatigue.value = currentEnergy;
 
-		// This runs every physics step while energy is at or below zero, so fallAsleep and its
-		// coroutine start again each step.
+		// This runs every physics step while energy is at or below zero; isAsleep lets the sleep
+		// start only once.
 		if (currentEnergy <= 0) {
 			
-			fallAsleep ();
+			if (!isAsleep) {
+				fallAsleep ();
+			}
 
 			if (myAnim.GetBool ("isGrounded")) {
 				
@@ -62,6 +65,7 @@ public class sansFatigue : MonoBehaviour {
 
 	void fallAsleep()
 	{
+		isAsleep = true;
 		//check ground
 		groundCheckForSleep sansSleepCheck = this.GetComponent<groundCheckForSleep> ();
 		sansSleepCheck.enabled = true;

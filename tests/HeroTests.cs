@@ -134,9 +134,14 @@ public class HeroTests {
 		Engine.Frame ();
 		Assert.False (sans.GetComponent<sansControl> ().enabled);
 		Assert.True (sans.GetComponent<Rigidbody2D> ().isKinematic);
+		// Sleep starts once: a state the controller moves on to is not sent back to sansSleep.
+		Animator animator = sans.GetComponent<Animator> ();
+		animator.Play ("sansSleeping");
+		Engine.Frame ();
+		Assert.Equal ("sansSleeping", animator.state);
 
 		Input.axes["Horizontal"] = 1f;
-		Engine.Wait (3.98f);
+		Engine.Wait (3.96f);
 		Assert.Equal (0f, sans.transform.position.x);
 		Engine.Frame ();
 		Assert.NotNull (Game.Find ("sansSleepControl"));
