@@ -8,7 +8,7 @@ public static class Scenes {
 	// Inspector values, in one place.
 	const float maxSpeed = 5f, jumpHeight = 500f, charaSpeed = 2f, maxEnergy = 60f;
 	const float boneFireRate = 2f, wallFireRate = 3f, gbFireRate = 5f, magicFireRate = 8f;
-	const float startJumpLength = .4f, sleepStateLength = 1.5f;
+	const float startJumpLength = .4f, sleepStateLength = 1.5f, sleepSoundLength = 1f;
 	const int groundLayer = 8;
 
 	public static void Register ()
@@ -131,7 +131,7 @@ public static class Scenes {
 	static void SleepScene ()
 	{
 		GameObject sleep = Make ("sansSleepControl");
-		sleep.AddComponent<AudioSource> ();
+		sleep.AddComponent<AudioSource> ().clip = new AudioClip { length = sleepSoundLength };
 		Animator animator = sleep.AddComponent<Animator> ();
 		animator.stateLengths["sansSleeping"] = sleepStateLength;
 		animator.Play ("sansSleeping");

@@ -24,7 +24,7 @@ public class sansSleepControl: MonoBehaviour {
 		// Waits for two plays of the current layer-0 animation state; a 1.5 s state waits 3 s.
 		yield return new WaitForSeconds(myAnim.GetCurrentAnimatorStateInfo(0).length*2);
 		myAS.Play();
-		yield return new WaitForSeconds (0.02f);
+		yield return new WaitForSeconds (myAS.clip.length);
 		UnityEngine.SceneManagement.SceneManager.LoadScene("gameOverScene");
 	}	
 }

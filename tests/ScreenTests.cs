@@ -64,6 +64,9 @@ public class ScreenTests {
 		Assert.False (sound.isPlaying);
 		Engine.Frame ();
 		Assert.True (sound.isPlaying);
+		// The sound plays out before the scene that holds it goes.
+		Engine.Wait (.98f);
+		Assert.Null (Game.Find ("gameOver"));
 		Engine.Frame ();
 		Assert.NotNull (Game.Find ("gameOver"));
 	}

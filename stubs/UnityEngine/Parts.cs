@@ -49,10 +49,18 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
+	/// The length of a sound; the scene gives it, as the sound file would.
+	/// </summary>
+	public class AudioClip {
+		public float length;
+	}
+
+	/// <summary>
 	/// Stands in for the speaker: marks the source playing and writes a line.
 	/// </summary>
 	public class AudioSource : Behaviour {
 
+		public AudioClip clip;
 		public bool isPlaying;
 
 		public void Play ()
